@@ -1,0 +1,39 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using System.Collections;
+
+/// <summary>
+/// Counts hits from "Hand" colliders; four hits of 0.25 take Health from 1 to 0 and end the level.
+/// </summary>
+public class HealthDown : MonoBehaviour
+{
+    public GameObject Image;
+    private float Health = 1;
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Hand"))
+        {
+            print("Hand");
+            Health -= 0.25f;
+            // The bar is never set to zero, so it stops at 0.25; any further hit starts another
+            // level-complete delay.
+            if(Health > 0)
+            {
+                Image.transform.GetComponent<Image>().fillAmount = Health;
+            }
+            else
+            {
+                StartCoroutine(LevelCompleteDelay());
+            }
+            
+        }
+    }
+
+    IEnumerator LevelCompleteDelay()
+    {
+        yield return new WaitForSeconds(1f);
+        GameManager.Instance.LevelComplete();
+    }
+}

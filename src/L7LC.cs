@@ -1,0 +1,23 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Completes the level 2 s after the player enters.
+/// </summary>
+public class L7LC : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            // Each entry starts another coroutine, so LevelComplete can run more than once.
+            StartCoroutine(LCAnimationDelay());
+        }
+    }
+    IEnumerator LCAnimationDelay()
+    {
+        yield return new WaitForSeconds(2);
+        GameManager.Instance.LevelComplete();
+    }
+}
