@@ -121,10 +121,12 @@ public class ButtonScript : MonoBehaviour
         }
         if(Preferences.Instance.Level == 12)
         {
-            // The level 12 item is optional and is only parented when set.
+            // The level 12 item is optional and is only parented and moved into the hands when set.
             if(objectBuyl12 != null)
             {
                 objectBuyl12.transform.parent = PlayerHandsBf.transform;
+                objectBuyl12.transform.DOLocalMove(Position, 0.5f);
+                objectBuyl12.transform.DOLocalRotate(Rotation, 0.5f);
             }
             
             buyicecreamPoint.SetActive(false);
@@ -132,9 +134,6 @@ public class ButtonScript : MonoBehaviour
             buyicecreamPoint.GetComponent<bl_MiniMapItem>().DestroyItem(true);
             gfpointl12.SetActive(true);
             Boyfriend.GetComponent<Animator>().SetBool("HoldGift", true);
-            // On level 12 these tweens move objectBuy, not objectBuyl12.
-            objectBuy.transform.DOLocalMove(Position, 0.5f);
-            objectBuy.transform.DOLocalRotate(Rotation, 0.5f);
             Icecream1.SetActive(true);
             Icecream2.SetActive(true);
             DummyGang1.SetActive(true);

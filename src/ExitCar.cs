@@ -10,12 +10,12 @@ public class ExitCar : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
-            other.transform.GetComponent<RCC_CarControllerV3>().enabled = false;
-            other.transform.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
-            // World rotation and position are written to local values, which agree only if the car
-            // has no parent offset.
-            other.transform.localRotation = transform.rotation;
-            other.transform.localPosition = transform.position;
+            other.transform.parent.parent.GetComponent<RCC_CarControllerV3>().enabled = false;
+            other.transform.parent.parent.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeAll;
+            // The collider sits two levels below the car root. World rotation and position are
+            // written to the root's local values, which agree only if the root has no parent offset.
+            other.transform.parent.parent.localRotation = transform.rotation;
+            other.transform.parent.parent.localPosition = transform.position;
             Boyfriend.GetComponent<HumanController>().enabled = true;
         }
     }

@@ -17,13 +17,9 @@ public class HealthDown : MonoBehaviour
         {
             print("Hand");
             Health -= 0.25f;
-            // The bar is never set to zero, so it stops at 0.25; any further hit starts another
-            // level-complete delay.
-            if(Health > 0)
-            {
-                Image.transform.GetComponent<Image>().fillAmount = Health;
-            }
-            else
+            Image.transform.GetComponent<Image>().fillAmount = Health;
+            // Once the bar is empty, each hit starts a level-complete delay.
+            if(Health <= 0)
             {
                 StartCoroutine(LevelCompleteDelay());
             }

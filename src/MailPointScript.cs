@@ -8,8 +8,18 @@ public class MailPointScript : MonoBehaviour
     public GameObject StandPointsCars;
 	public GameObject Logo;
     private bool AnimatorOff = true;
+    /// <summary>
+    /// The boxes are hidden 5 s after each pop, and a hidden object can't be found by its tag, so
+    /// they are kept from the start.
+    /// </summary>
+    private GameObject[] Boxes;
 
 	public GameObject button;
+
+    void Start()
+    {
+        Boxes = new GameObject[] { GameObject.FindGameObjectWithTag("PopUpBoxDialog1"), GameObject.FindGameObjectWithTag("PopUpBoxDialog2"), GameObject.FindGameObjectWithTag("PopUpBoxDialog3") };
+    }
 
 	/// <summary>
 	/// Entering shows dialog 1 with this point's text. Leaving shows dialog 3 with the next
@@ -45,6 +55,7 @@ public class MailPointScript : MonoBehaviour
         {
             if (PopUpDialogText != string.Empty)
             {
+                Boxes[2].SetActive(true);
                 PopUpDialogBoxControl.PopUpDialogBox(3, "Pick a car and reach the club");
                 // The car stand points appear only after the player has read the mail and left.
                 StandPointsCars.SetActive(true);
@@ -66,18 +77,18 @@ public class MailPointScript : MonoBehaviour
     {
         yield return new WaitForSeconds(5);
 
-        // FindGameObjectWithTag returns active objects only, so all three dialogs and texts must
-        // be active and tagged when the wait ends.
-        GameObject.FindGameObjectWithTag("PopUpBoxDialog1").gameObject.GetComponent<Animator>().enabled = false;
-        GameObject.FindGameObjectWithTag("PopUpBoxDialog1").gameObject.SetActive(false);
+        // FindGameObjectWithTag returns active objects only, so the three texts must be active and
+        // tagged when the wait ends.
+        Boxes[0].GetComponent<Animator>().enabled = false;
+        Boxes[0].SetActive(false);
         GameObject.FindGameObjectWithTag("PopUpBoxText1").gameObject.GetComponent<Text>().text = string.Empty;
 
-        GameObject.FindGameObjectWithTag("PopUpBoxDialog2").gameObject.GetComponent<Animator>().enabled = false;
-        GameObject.FindGameObjectWithTag("PopUpBoxDialog2").gameObject.SetActive(false);
+        Boxes[1].GetComponent<Animator>().enabled = false;
+        Boxes[1].SetActive(false);
         GameObject.FindGameObjectWithTag("PopUpBoxText2").gameObject.GetComponent<Text>().text = string.Empty;
 
-        GameObject.FindGameObjectWithTag("PopUpBoxDialog3").gameObject.GetComponent<Animator>().enabled = false;
-        GameObject.FindGameObjectWithTag("PopUpBoxDialog3").gameObject.SetActive(false);
+        Boxes[2].GetComponent<Animator>().enabled = false;
+        Boxes[2].SetActive(false);
         GameObject.FindGameObjectWithTag("PopUpBoxText3").gameObject.GetComponent<Text>().text = string.Empty;
 
 		if (AnimatorOff) 
