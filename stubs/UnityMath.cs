@@ -65,7 +65,11 @@ namespace UnityEngine
             }
         }
 
-        static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+        static float Degrees(double radians)
+        {
+            float degrees = (float)((radians * 180 / Math.PI + 360) % 360);
+            return degrees >= 360 ? 0 : degrees;
+        }
 
         internal static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
