@@ -85,6 +85,15 @@ public abstract class SceneTest
         return (boxes, Enumerable.Range(1, 3).Select(n => Add<Text>("PopUpBoxText" + n)).ToArray());
     }
 
+    protected static GameObject Map() => Add<bl_MiniMap>().gameObject;
+    protected static GameObject MapTarget(GameObject map) => map.GetComponent<bl_MiniMap>().m_Target;
+    protected static FollowCamera2 Cam(GameObject cam) => cam.GetComponent<FollowCamera2>();
+    protected static GameObject Root(GameObject carCollider) => carCollider.transform.parent.parent.gameObject;
+    protected static bool Drives(GameObject root) => root.GetComponent<RCC_CarControllerV3>().canControl;
+    protected static bool Frozen(GameObject root) => root.GetComponent<Rigidbody>().constraints == RigidbodyConstraints.FreezeAll;
+    protected static bool Active(params GameObject[] objects) => objects.All(o => o.activeSelf);
+    protected static bool Hidden(params GameObject[] objects) => !objects.Any(o => o.activeSelf);
+
     protected static void Near(Vector3 expected, Vector3 actual) =>
         Assert.True(Vector3.Distance(expected, actual) < 0.01f, $"expected {expected}, got {actual}");
 }
