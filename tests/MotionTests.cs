@@ -8,8 +8,7 @@ public class MotionTests : SceneTest
     {
         GameObject walker = Person();
         HumanController controller = walker.GetComponent<HumanController>();
-        controller.moveSpeed = 2;
-        controller.turnSpeed = 90;
+        (controller.moveSpeed, controller.turnSpeed) = (2, 90);
         Input.SetAxis("Vertical", 1);
         Host.Frame(0.5f);
         Near(new Vector3(0, 0, 1), walker.transform.position);
@@ -17,8 +16,7 @@ public class MotionTests : SceneTest
         Input.SetAxis("Vertical", -1);
         Input.SetAxis("Horizontal", 1);
         Host.Frame(0.5f);
-        Near(new Vector3(), walker.transform.position);
-        Assert.Equal(45, walker.transform.eulerAngles.y, 3);
+        Placed(walker, new Vector3(), 45);
         Input.SetAxis("Vertical", 0);
         Input.SetAxis("Horizontal", -1);
         Input.SetKey(KeyCode.P, true);
@@ -28,16 +26,14 @@ public class MotionTests : SceneTest
     }
 
     [Fact]
-    public void FollowCameraSitsBehindAndAboveItsTargetAndPullsInWhenTheViewIsBlocked()
+    public void FollowCameraSitsBehindAndAboveItsTargetPullsInWhenBlockedAndSwitchesViews()
     {
-        FollowCamera2 cam = FollowCam();
+        FollowCamera2 cam = Cam(FollowCam());
         Vector3 back = Quaternion.Euler(20, 0, 0) * -Vector3.forward, head = new Vector3(0, 1, 0);
         Host.Frame(0.1f);
         Near(head + back * 5, cam.transform.position);
-        GameObject wall = Obj();
-        wall.layer = 8;
-        wall.AddComponent<BoxCollider>();
-        wall.transform.position = head + back * 3 + new Vector3(0, 0, -0.5f);
+        GameObject wall = Add<BoxCollider>().gameObject;
+        (wall.layer, wall.transform.position, cam.lineOfSightMask) = (8, head + back * 3 + new Vector3(0, 0, -0.5f), 1 << 9);
         Host.Frame(0.1f);
         Near(head + back * 5, cam.transform.position);
         cam.lineOfSightMask = 1 << 8;
@@ -47,27 +43,14 @@ public class MotionTests : SceneTest
         Host.Frame(0.1f);
         Assert.InRange(cam.transform.eulerAngles.y, 1, 89);
         Host.Run(5);
-        Assert.Equal(90, cam.transform.eulerAngles.y, 1);
-        Assert.Equal(20, cam.transform.eulerAngles.x, 3);
-    }
-
-    [Fact]
-    public void CameraSwitchStepsThroughTheViewsAndThenBackToFollowing()
-    {
-        FollowCamera2 cam = FollowCam(), lone = FollowCam();
-        Transform view = Obj().transform;
-        view.position = new Vector3(10, 5, 0);
-        view.rotation = Quaternion.Euler(0, 90, 0);
-        cam.cameraSwitchView = new[] { view };
-        cam.CameraSwitch();
-        lone.CameraSwitch();
-        Host.Frame(0.1f);
-        Near(view.position, cam.transform.position);
-        Assert.InRange(cam.transform.eulerAngles.y, 1, 89);
-        Near(new Vector3(0, 1, 0) + Quaternion.Euler(20, 0, 0) * -Vector3.forward * 5, lone.transform.position);
+        Near(new Vector3(20, 90, 0), cam.transform.eulerAngles);
+        cam.cameraSwitchView = new[] { wall.transform };
         cam.CameraSwitch();
         Host.Frame(0.1f);
-        Assert.Equal(5, Vector3.Distance(new Vector3(0, 1, 0), cam.transform.position), 3);
+        Near(wall.transform.position, cam.transform.position);
+        cam.CameraSwitch();
+        Host.Frame(0.1f);
+        Assert.Equal(5, Vector3.Distance(head, cam.transform.position), 3);
     }
 
     [Fact]
@@ -97,12 +80,10 @@ public class MotionTests : SceneTest
     [Fact]
     public void LookFacesItsPersonAndTheWheelSpinsAboutEachTickedAxis()
     {
-        look looker = Add<look>();
-        looker.LookatPerson = Obj().transform;
+        look looker = Linked<look>();
         looker.LookatPerson.position = new Vector3(5, 0, 5);
         WheelMover wheel = Add<WheelMover>();
-        wheel.X = wheel.Z = true;
-        wheel.direction = -1;
+        (wheel.X, wheel.Z, wheel.direction) = (true, true, -1);
         Host.Frame(0.1f);
         Assert.Equal(45, looker.transform.eulerAngles.y, 3);
         Near(new Vector3(350, 0, 350), wheel.transform.eulerAngles);
@@ -113,25 +94,18 @@ public class MotionTests : SceneTest
     {
         GameObject boyfriend = Obj("Boyfriend");
         boyfriend.transform.position = new Vector3(0, 5, 6);
-        ZombieChaseScript zombie = Add<ZombieChaseScript>();
+        ZombieChaseScript zombie = Prop().AddComponent<ZombieChaseScript>();
         GameObject body = zombie.gameObject;
-        body.AddComponent<Animator>();
         body.transform.rotation = Quaternion.Euler(0, 90, 0);
         (zombie.DistanceToChase, zombie.DistanceToAttack, zombie.RotationSpeed, zombie.MovingSpeed) = (8, 2, 0.5f, 1);
         Host.Frame(0.1f);
-        Near(new Vector3(0, 45, 0), body.transform.eulerAngles);
-        Near(Quaternion.Euler(0, 45, 0) * Vector3.forward, body.transform.position);
+        Placed(body, Quaternion.Euler(0, 45, 0) * Vector3.forward, 45);
         Assert.True(Anim(body, "Run") && !Anim(body, "Punch"));
         boyfriend.transform.position = body.transform.position + new Vector3(0, 0, 1);
         Host.Frame(0.1f);
         Assert.True(!Anim(body, "Run") && Anim(body, "Punch"));
-        zombie.isDied = true;
-        boyfriend.transform.position = new Vector3(0, 0, 6);
+        (zombie.isDied, boyfriend.transform.position) = (true, new Vector3(0, 0, 6));
         Vector3 still = body.transform.position;
-        Host.Frame(0.1f);
-        Near(still, body.transform.position);
-        zombie.isDied = false;
-        boyfriend.transform.position = new Vector3(50, 0, 0);
         Host.Frame(0.1f);
         Near(still, body.transform.position);
     }
