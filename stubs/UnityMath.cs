@@ -20,7 +20,7 @@ namespace UnityEngine
         public static Vector3 forward => new Vector3(0, 0, 1);
         internal float this[int axis] => axis == 0 ? x : axis == 1 ? y : z;
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
-        public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : new Vector3();
+        internal Vector3 normalized => magnitude > 1e-5f ? this / magnitude : new Vector3();
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
         internal static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -35,7 +35,7 @@ namespace UnityEngine
     {
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) => (this.x, this.y, this.z, this.w) = (x, y, z, w);
-        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+        internal static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
         internal static Quaternion AngleAxis(float angle, Vector3 axis)
         {
