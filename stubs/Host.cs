@@ -73,12 +73,14 @@ namespace UnityEngine
             frameCount++;
             Time.deltaTime = seconds * Time.timeScale;
             time += Time.deltaTime;
-            foreach (MonoBehaviour b in Behaviours(b => !b.awoken))
+            // Each pass checks again before each call, since an earlier script may have switched
+            // this one off.
+            foreach (MonoBehaviour b in Behaviours(b => !b.awoken).Where(b => Live(b, false)))
             {
                 b.awoken = true;
                 Call(b, "Awake");
             }
-            foreach (MonoBehaviour b in Behaviours(b => b.enabled && !b.started))
+            foreach (MonoBehaviour b in Behaviours(b => !b.started).Where(b => Live(b, true)))
             {
                 b.started = true;
                 if (Call(b, "Start") is IEnumerator routine)
@@ -133,19 +135,21 @@ namespace UnityEngine
 
         static void Run(string message)
         {
-            foreach (MonoBehaviour b in Behaviours(b => b.enabled && b.started))
+            foreach (MonoBehaviour b in Behaviours(b => b.started).Where(b => Live(b, true)))
             {
                 Call(b, message);
             }
         }
 
         static List<MonoBehaviour> Behaviours(Func<MonoBehaviour, bool> which) =>
-            objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(which).ToList();
+            objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(which).ToList();
+
+        static bool Live(MonoBehaviour b, bool enabledOnly) => !b.destroyed && b.gameObject.activeInHierarchy && (b.enabled || !enabledOnly);
 
         static object Call(MonoBehaviour b, string message)
         {
             MethodInfo method = Find(b.GetType(), message);
-            return method != null && !b.destroyed && b.gameObject.activeInHierarchy ? Call(b, method, null) : null;
+            return method != null ? Call(b, method, null) : null;
         }
 
         internal static MethodInfo Find(Type type, string name)
