@@ -122,6 +122,8 @@ namespace UnityEngine
                     contents();
                 }
             }
+            // The coroutines of whatever was destroyed, objects or single behaviours, stop here.
+            StopInactiveCoroutines();
         }
 
         // Runs frames of the given length until the seconds have passed on the unscaled clock.

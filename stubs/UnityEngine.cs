@@ -74,7 +74,6 @@ namespace UnityEngine
             components.ForEach(c => c.destroyed = true);
             transform.parent?.children.Remove(transform);
             Host.objects.Remove(this);
-            Host.StopInactiveCoroutines();
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
