@@ -13,7 +13,7 @@ public class L4 : MonoBehaviour
     public void InitializePostions()
     {
         print("L4 "+LevelHandler.CarObject);
-        LevelHandler.CarObject.transform.localPosition = Position;
-        LevelHandler.CarObject.transform.localRotation = Quaternion.Euler(Rotation);
+        LevelHandler.CarObject.transform.parent.parent.localPosition = Position;
+        LevelHandler.CarObject.transform.parent.parent.localRotation = Quaternion.Euler(Rotation);
     }
 }

@@ -40,7 +40,7 @@ public class LevelSetupTests : SceneTest
         (forCopter.EnableHeliCopter, forCopter.ControlHeliCopter) = (true, true);
         Host.Frame(0.1f);
         GameObject girl = forGirl.GirlFriend[1], car = forCar.Car[1];
-        Assert.True(girl.activeSelf && !forGirl.GirlFriend[0].activeSelf && forCopter.Helicopter.activeSelf);
+        Assert.True(Active(girl, forCopter.Helicopter) && !forGirl.GirlFriend[0].activeSelf);
         Assert.Equal((girl, car), (MapTarget(forGirl.Map), MapTarget(forCar.Map)));
         Framed(forGirl.FollowCam, girl.transform, 1.5f, 3, 10);
         Framed(forCar.FollowCam, car.transform, 1.5f, 3, 10);
@@ -55,9 +55,9 @@ public class LevelSetupTests : SceneTest
     public void LevelStartPosesPlaceTheCarsAndCharacters()
     {
         L4 level4 = Add<L4>();
-        (LevelHandler.CarObject, level4.Position, level4.Rotation) = (Obj(), new Vector3(1, 2, 3), new Vector3(0, 30, 0));
+        (LevelHandler.CarObject, level4.Position, level4.Rotation) = (Car(), new Vector3(1, 2, 3), new Vector3(0, 30, 0));
         level4.InitializePostions();
-        Placed(LevelHandler.CarObject, level4.Position, 30);
+        Placed(Root(LevelHandler.CarObject), level4.Position, 30);
         L6 level6 = Linked<L6>();
         level6.Rotation = new Vector3(0, 45, 0);
         L8 level8 = Linked<L8>();
