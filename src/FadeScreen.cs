@@ -24,10 +24,11 @@ public class FadeScreen : MonoBehaviour
     }
 
    /// <summary>
-   /// Every step runs before the first yield, so the wait at the end delays nothing.
+   /// The swap to the car waits for the fade.
    /// </summary>
    IEnumerator StartDelay()
     {
+        yield return new WaitForSeconds(1.5f);
 
         FadScreen.GetComponent<Animator>().enabled = false;
         CarDetection.CM.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
@@ -39,10 +40,7 @@ public class FadeScreen : MonoBehaviour
         FollowCam.GetComponent<FollowCamera2>().height = 1.34f;
         FollowCam.GetComponent<FollowCamera2>().distance = 7.47f;
         FollowCam.GetComponent<FollowCamera2>().Angle = 18.7f;
-        // Deactivating this object stops its coroutines, so the code after this line never
-        // resumes.
         this.gameObject.SetActive(false);
-        yield return new WaitForSeconds(1.5f);
     }
 
 }

@@ -155,8 +155,10 @@ public class CarTests : SceneTest
         FadeScreen fade = Linked<FadeScreen>();
         fade.FollowCam = FollowCam();
         fade.onButtonClick();
-        Assert.True(fade.FadScreen.activeSelf && fade.finalP.activeSelf && !fade.gameObject.activeSelf);
-        Assert.True(Drives(Root(car)) && !Frozen(Root(car)) && MapTarget(fade.Map) == Root(car));
+        Host.Run(1.4f);
+        Assert.True(fade.FadScreen.activeSelf && Animating(fade.FadScreen) && Frozen(Root(car)));
+        Host.Run(0.2f);
+        Assert.True(!Animating(fade.FadScreen) && fade.finalP.activeSelf && !fade.gameObject.activeSelf && Drives(Root(car)) && !Frozen(Root(car)) && MapTarget(fade.Map) == Root(car));
         Framed(fade.FollowCam, Root(car).transform, 1.34f, 7.47f, 18.7f);
     }
 

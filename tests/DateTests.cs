@@ -42,7 +42,7 @@ public class DateTests : SceneTest
         Enter(shop, boyfriend);
         Assert.True(date.btnPurchase.activeSelf);
         date.BuyItem();
-        Assert.True(date.carEnterPoint.activeSelf && !date.buyFlowerPoint.activeSelf && !date.btnPurchase.activeSelf);
+        Assert.True(date.carEnterPoint.activeSelf && Hidden(date.buyFlowerPoint, date.btnPurchase));
         Holds(date, date.objectBuy);
         date.onClickEnterCar();
         Assert.True(date.Gfpoint.activeSelf);
