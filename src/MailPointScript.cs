@@ -33,6 +33,7 @@ public class MailPointScript : MonoBehaviour
             
             if (PopUpDialogText != string.Empty)
             {
+                Boxes[0].SetActive(true);
                 PopUpDialogBoxControl.PopUpDialogBox(1, PopUpDialogText);
                 // False means the pending coroutine only clears the dialogs and keeps this point
                 // active.

@@ -19,7 +19,7 @@ public class RightGfBtn : MonoBehaviour {
             AskForDance = true;
             PopUpDialogBoxControl.PopUpDialogBox(1, PopUpDialogText);
             AnimatorOff = false;
-            StartCoroutine(TurnOffAnimator());
+            GameManager.Instance.StartCoroutine(TurnOffAnimator());
         }
         else
         {

@@ -16,7 +16,7 @@ public class WrongGfBtn : MonoBehaviour {
             AnimatorOff = false;
             // A wrong pick also sets the shared flag, so no further ask buttons appear.
             RightGfBtn.AskForDance = true;
-            StartCoroutine(TurnOffAnimator());
+            GameManager.Instance.StartCoroutine(TurnOffAnimator());
 
 
         }

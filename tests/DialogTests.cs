@@ -11,7 +11,7 @@ public class DialogTests : SceneTest
         (GameObject[] boxes, Text[] texts) = DialogBoxes();
         MailPointScript point = Linked<MailPointScript>();
         point.PopUpDialogText = "A letter from her";
-        point.Logo.SetActive(true);
+        Show(point.Logo);
         Host.Frame(0.1f);
         GameObject player = Person();
         Enter(point, player);
@@ -43,12 +43,11 @@ public class DialogTests : SceneTest
         (MailPointScript point, GameObject[] boxes, Text[] texts, GameObject player) = ReadMail();
         Host.Run(5.1f);
         Cleared(boxes, texts);
-        Assert.True(point.gameObject.activeSelf && point.Logo.activeSelf);
+        Assert.True(Active(point.gameObject, point.Logo));
         Exit(point, player);
-        Assert.True(boxes[2].activeSelf && Animating(boxes[2]) && point.StandPointsCars.activeSelf && texts[2].text == "Pick a car and reach the club");
-        Host.Run(5.1f);
-        Cleared(boxes, texts);
-        Assert.True(Hidden(point.gameObject, point.Logo));
+        Assert.True(Animating(boxes[2]) && point.StandPointsCars.activeSelf && texts[2].text == "Pick a car and reach the club");
+        Enter(point, player);
+        Assert.True(Animating(boxes[0]) && texts[0].text == "A letter from her");
     }
 
     [Fact]
@@ -66,6 +65,7 @@ public class DialogTests : SceneTest
         Assert.True(right.AskDanceBtn.activeSelf);
         pick.OnClickBtn();
         Assert.True(Animating(boxes[0]) && texts[0].text == "I'd love to!");
+        Exit(right, boyfriend);
         WrongGfDetection wrongGirl = Linked<WrongGfDetection>();
         Enter(wrongGirl, boyfriend);
         Assert.False(wrongGirl.AskDanceBtn.activeSelf);

@@ -52,10 +52,11 @@ public class SceneFlowTests : SceneTest
         };
         Level(2);
         Application.LoadLevel("GamePlay");
-        Host.Frame(0.1f);
+        Host.Run(0.1f);
         Enter(wrongGirl, Person("Boyfriend"));
         wrongGirl.AskDanceBtn.GetComponent<WrongGfBtn>().OnClickBtn();
         Assert.True(wrongGirl.GetComponent<look>().enabled && Anim(wrongGirl.gameObject, "Punch"));
+        Exit(wrongGirl, Person("Boyfriend"));
         Host.Run(3.1f);
         Assert.Equal("Loading", Application.loadedLevelName);
         Host.Run(3.2f);
