@@ -94,8 +94,11 @@ public class ButtonScript : MonoBehaviour
         }
         // Exiting the car always leaves the boyfriend in the stand pose.
         BoyfriendWalkAnimation(0);
-        // Re-enabled on every exit, including after the flowers were bought.
-        buyFlowerPoint.SetActive(true);
+        // Shown after the first drive only; the second starts once the flowers are bought.
+        if(countbtn == 1)
+        {
+            buyFlowerPoint.SetActive(true);
+        }
         btnOutofCar.SetActive(false);
      
     }
@@ -147,6 +150,7 @@ public class ButtonScript : MonoBehaviour
         // Shrinks the collider to fit the kneeling pose.
         Boyfriend.GetComponent<BoxCollider>().size = new Vector3(0.7119195f, 1.27f, 0.4836519f);
         StartCoroutine(DelayGameComplete());
+        btnKneel.SetActive(false);
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ public class GateComplete : MonoBehaviour
 			// The Player-tagged collider must sit two levels below the car root, which holds the
 			// Rigidbody and the car controller.
 			other.transform.parent.parent.GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezeAll;
-			other.transform.parent.parent.GetComponent<RCC_CarControllerV3> ().canControl = true;
+			other.transform.parent.parent.GetComponent<RCC_CarControllerV3> ().canControl = false;
 			// The frozen car is snapped onto this gate's position and rotation.
 			other.transform.parent.parent.position = transform.position;
 			other.transform.parent.parent.rotation = transform.rotation;

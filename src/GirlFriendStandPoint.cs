@@ -11,10 +11,12 @@ public class GirlFriendStandPoint : MonoBehaviour
     public GameObject Boyfriend;
 
     public GameObject magiclight;
+    bool completing;
     void OnTriggerEnter(Collider other)
     {
-        if (other.CompareTag("Player"))
+        if (other.CompareTag("Player") && !completing)
         {
+            completing = true;
             magiclight.SetActive(false);
             // The entering collider needs its own Animator, not a child's.
             other.GetComponent<Animator>().SetBool("ShakeHand", true);

@@ -18,8 +18,8 @@ public class HealthDown : MonoBehaviour
             print("Hand");
             Health -= 0.25f;
             Image.transform.GetComponent<Image>().fillAmount = Health;
-            // Once the bar is empty, each hit starts a level-complete delay.
-            if(Health <= 0)
+            // Only the hit that empties the bar starts the level-complete delay.
+            if(Health == 0)
             {
                 StartCoroutine(LevelCompleteDelay());
             }

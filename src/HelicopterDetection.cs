@@ -21,7 +21,7 @@ public class HelicopterDetection : MonoBehaviour
             gameObject.GetComponent<bl_MiniMapItem>().DestroyItem(true);
             other.gameObject.SetActive(false);
             // The far clip plane is raised to 1000 so distant terrain is visible from the air.
-            FollowCam.GetComponent<Camera>().far = 1000f;
+            FollowCam.GetComponent<Camera>().farClipPlane = 1000f;
             FollowCam.GetComponent<FollowCamera2>().target = Copter;
 
             FollowCam.GetComponent<FollowCamera2>().height = 5.3f;

@@ -7,11 +7,12 @@ using UnityEngine;
 /// </summary>
 public class L7LC : MonoBehaviour
 {
+    bool completing;
     void OnTriggerEnter(Collider other)
     {
-        if (other.CompareTag("Player"))
+        if (other.CompareTag("Player") && !completing)
         {
-            // Each entry starts another coroutine, so LevelComplete can run more than once.
+            completing = true;
             StartCoroutine(LCAnimationDelay());
         }
     }

@@ -118,9 +118,7 @@ public class LevelHandler : MonoBehaviour
             {
                 Map.GetComponent<bl_MiniMap>().m_Target = BoyFriend;
                 BoyFriend.transform.localPosition = PlayerPosition;
-                // Quaternion.EulerRotation takes radians, so these values are read in radians,
-                // unlike the Euler calls for the girlfriend and car.
-                BoyFriend.transform.localRotation = Quaternion.EulerRotation(PlayerRotation);
+                BoyFriend.transform.localRotation = Quaternion.Euler(PlayerRotation);
                 if (EnableFollowCamera)
                 {
                     FollowCam.SetActive(true);

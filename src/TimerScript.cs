@@ -17,6 +17,7 @@ public class TimerScript : MonoBehaviour
 		if (totalTime < 0) 
 		{
 			GameManager.Instance.GameOver ();
+			enabled = false;
 			return;
 		}
 	}

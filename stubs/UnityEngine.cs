@@ -209,7 +209,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float far = 1000f;
+        public float farClipPlane = 1000f;
     }
 
     public class Canvas : Behaviour

@@ -175,12 +175,12 @@ public class DateTests : SceneTest
     {
         HelicopterDetection board = Linked<HelicopterDetection>();
         (board.FollowCam, board.Copter) = (FollowCam(), Obj("Copter").transform);
-        board.FollowCam.GetComponent<Camera>().far = 100;
+        board.FollowCam.GetComponent<Camera>().farClipPlane = 100;
         board.Controls.SetActive(true);
         GameObject player = Person(), copter = board.Copter.gameObject;
         Enter(board, player);
         Assert.True(Active(board.HeliPad, board.CopCon, board.CopterControls) && Hidden(player, board.Controls) && !Marked(board));
-        Assert.True(board.FollowCam.GetComponent<Camera>().far == 1000 && MapTarget(board.map) == board.gameObject);
+        Assert.True(board.FollowCam.GetComponent<Camera>().farClipPlane == 1000 && MapTarget(board.map) == board.gameObject);
         Framed(board.FollowCam, board.Copter, 5.3f, 16.46f, 3.14f);
         NewBehaviourScript ring = Add<NewBehaviourScript>();
         Enter(ring, copter);

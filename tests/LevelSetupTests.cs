@@ -18,7 +18,6 @@ public class LevelSetupTests : SceneTest
     {
         LevelHandler handler = Handler();
         (handler.EnableBoyFriend, handler.ControlBoyFriend, handler.EnableRCC_Camera) = (true, true, true);
-        handler.PlayerRotation = new Vector3(0, 1.5707964f, 0);
         Host.Frame(0.1f);
         Assert.True(Active(handler.FollowCam, handler.RCC_Camera, handler.BoyFriend));
         Framed(handler.FollowCam, handler.TransformBoyFriend, 1.5f, 3, 10);
